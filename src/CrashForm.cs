@@ -18,10 +18,17 @@ namespace Zalbevan
         {
             try
             {
+                // Checked first, because ZipFile writes the empty zip before it finds the folder missing.
+                var logDirectory = Tracer.GetLogFileDirectory();
+                if(!Directory.Exists(logDirectory))
+                {
+                    throw new DirectoryNotFoundException($"The log folder {logDirectory} does not exist.");
+                }
+
                 var desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 Directory.CreateDirectory(desktop);
                 var zipPath = Path.Combine(desktop, $"ZalbevanLogs_{DateTime.Now:yyyy-MM-dd_HH-mm-ss}.zip");
-                ZipFile.CreateFromDirectory(Tracer.GetLogFileDirectory(), zipPath);
+                ZipFile.CreateFromDirectory(logDirectory, zipPath);
                 if(showUserMessages)
                 {
                     MessageBox.Show("The log files were collected in " + zipPath, "Collect logs");

@@ -209,8 +209,7 @@ public class DiagnosticsFormTests
     {
         File.WriteAllText(Path.Combine(LogDir, "a.log"), "a");
         File.WriteAllText(Path.Combine(LogDir, "b.log"), "b");
-        var desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-        var before = Directory.Exists(desktop) ? Directory.GetFiles(desktop, "*.zip") : new String[0];
+        var before = DesktopZips();
 
         String message;
         using(var form = ShowForm())
@@ -218,7 +217,7 @@ public class DiagnosticsFormTests
             message = ClickAndReadMessage(MenuItem(form, "collectLogsToolStripMenuItem"));
         }
 
-        var zipPath = Directory.GetFiles(desktop, "*.zip").Except(before).Single();
+        var zipPath = DesktopZips().Except(before).Single();
         Assert.Contains(zipPath, message);
         using(var zip = ZipFile.OpenRead(zipPath))
         {
@@ -228,8 +227,9 @@ public class DiagnosticsFormTests
     }
 
     [Fact]
-    public void CollectLogsWithoutALogFolderSaysSo()
+    public void CollectLogsWithoutALogFolderSaysSoAndLeavesNoZip()
     {
+        var before = DesktopZips();
         String message;
         using(var form = ShowForm())
         {
@@ -237,8 +237,9 @@ public class DiagnosticsFormTests
             message = ClickAndReadMessage(MenuItem(form, "collectLogsToolStripMenuItem"));
         }
 
-        Assert.Contains("failed", message);
+        Assert.Contains("does not exist", message);
         Assert.Contains("Collecting the log files failed", TraceText());
+        Assert.Empty(DesktopZips().Except(before));
     }
 
     [Fact]
@@ -330,6 +331,13 @@ public class DiagnosticsFormTests
                 return reader.ReadLine();
             }
         }
+    }
+
+    private static String[] DesktopZips()
+    {
+        var desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+        Directory.CreateDirectory(desktop);
+        return Directory.GetFiles(desktop, "*.zip");
     }
 
     private static String SwitchPath(String option)
