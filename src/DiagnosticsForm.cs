@@ -25,7 +25,7 @@ internal class DiagnosticsForm : ZalbevanForm
     /// button.
     /// </summary>
     private readonly String logDir = Tracer.GetLogFileDirectory();
-    private readonly String blobdDir = Path.Combine(Tracer.GetLogFileDirectory(), "blobs");
+    private readonly String blobsDir = Path.Combine(Tracer.GetLogFileDirectory(), "blobs");
 
     /// <summary>
     /// Each switch's state as last read by ReadFileOptions; the checkbox handlers do not update
