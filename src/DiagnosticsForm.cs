@@ -91,7 +91,7 @@ internal class DiagnosticsForm : ZalbevanForm
                 return;
             }
 
-            var result = 0;
+            var fileCount = 0;
             // The running total is a float, so dividing by 1,048,576 keeps the fraction until the
             // Int32 cast drops it.
             var totalBytes = 0f;
@@ -99,12 +99,12 @@ internal class DiagnosticsForm : ZalbevanForm
             foreach(var fileInfo in fileInfos)
             {
                 totalBytes += fileInfo.Length;
-                result++;
+                fileCount++;
             }
 
             totalBytes = totalBytes / (1024 * 1024);
 
-            label.Text = $"{(Int32)totalBytes} MB in {result} files";
+            label.Text = $"{(Int32)totalBytes} MB in {fileCount} files";
         }
 
         // Only the log folder is reported, into the label in the Resources group.
