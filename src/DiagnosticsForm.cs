@@ -207,7 +207,7 @@ internal class DiagnosticsForm : ZalbevanForm
         }
         catch(Exception ex)
         {
-            Tracer.Trace(ex, "Unexpected exception in " + $"SetFileOption for fileOptions {optionName}");
+            Tracer.Trace(ex, $"Unexpected exception in SetFileOption for fileOptions {optionName}");
         }
     }
     #endregion
