@@ -312,7 +312,7 @@ internal class DiagnosticsForm : ZalbevanForm
         this.groupBox_LogFileSettings = new System.Windows.Forms.GroupBox();
         this.buttonStopConfigUI = new System.Windows.Forms.Button();
         this.buttonStartConfigUI = new System.Windows.Forms.Button();
-        this.groupBox_Recording = new System.Windows.Forms.GroupBox();
+        this.groupBox_ConfigUIControl = new System.Windows.Forms.GroupBox();
         this.checkBoxEnableDeviceMessages = new System.Windows.Forms.CheckBox();
         this.checkBoxEnableTelemetryMessages = new System.Windows.Forms.CheckBox();
         this.checkBoxSaveDeviceImages = new System.Windows.Forms.CheckBox();
@@ -334,7 +334,7 @@ internal class DiagnosticsForm : ZalbevanForm
         this.groupBoxResources = new System.Windows.Forms.GroupBox();
         this.buttonDeleteAllLogFiles = new System.Windows.Forms.Button();
         this.groupBox_LogFileSettings.SuspendLayout();
-        this.groupBox_Recording.SuspendLayout();
+        this.groupBox_ConfigUIControl.SuspendLayout();
         this.groupBox_ServiceControls.SuspendLayout();
         this.menuStrip1.SuspendLayout();
         this.tabControl1.SuspendLayout();
@@ -453,16 +453,16 @@ internal class DiagnosticsForm : ZalbevanForm
         this.buttonStartConfigUI.UseVisualStyleBackColor = true;
         this.buttonStartConfigUI.Click += new System.EventHandler(this.buttonStartConfigUI_Click);
         // 
-        // groupBox_Recording
+        // groupBox_ConfigUIControl
         // 
-        this.groupBox_Recording.Controls.Add(this.buttonStartConfigUI);
-        this.groupBox_Recording.Controls.Add(this.buttonStopConfigUI);
-        this.groupBox_Recording.Location = new System.Drawing.Point(511, 202);
-        this.groupBox_Recording.Name = "groupBox_Recording";
-        this.groupBox_Recording.Size = new System.Drawing.Size(154, 78);
-        this.groupBox_Recording.TabIndex = 35;
-        this.groupBox_Recording.TabStop = false;
-        this.groupBox_Recording.Text = "ConfigUI control";
+        this.groupBox_ConfigUIControl.Controls.Add(this.buttonStartConfigUI);
+        this.groupBox_ConfigUIControl.Controls.Add(this.buttonStopConfigUI);
+        this.groupBox_ConfigUIControl.Location = new System.Drawing.Point(511, 202);
+        this.groupBox_ConfigUIControl.Name = "groupBox_ConfigUIControl";
+        this.groupBox_ConfigUIControl.Size = new System.Drawing.Size(154, 78);
+        this.groupBox_ConfigUIControl.TabIndex = 35;
+        this.groupBox_ConfigUIControl.TabStop = false;
+        this.groupBox_ConfigUIControl.Text = "ConfigUI control";
         // 
         // checkBoxEnableDeviceMessages
         // 
@@ -628,7 +628,7 @@ internal class DiagnosticsForm : ZalbevanForm
         // tabPage1
         // 
         this.tabPage1.Controls.Add(this.groupBoxResources);
-        this.tabPage1.Controls.Add(this.groupBox_Recording);
+        this.tabPage1.Controls.Add(this.groupBox_ConfigUIControl);
         this.tabPage1.Controls.Add(this.groupBox_LogFileSettings);
         this.tabPage1.Controls.Add(this.groupBox_ServiceControls);
         this.tabPage1.Location = new System.Drawing.Point(4, 28);
@@ -679,7 +679,7 @@ internal class DiagnosticsForm : ZalbevanForm
         this.Load += new System.EventHandler(this.MainForm_Load);
         this.groupBox_LogFileSettings.ResumeLayout(false);
         this.groupBox_LogFileSettings.PerformLayout();
-        this.groupBox_Recording.ResumeLayout(false);
+        this.groupBox_ConfigUIControl.ResumeLayout(false);
         this.groupBox_ServiceControls.ResumeLayout(false);
         this.groupBox_ServiceControls.PerformLayout();
         this.menuStrip1.ResumeLayout(false);
@@ -715,7 +715,7 @@ internal class DiagnosticsForm : ZalbevanForm
     private System.Windows.Forms.Button buttonStartZalbevan2Service;
     private System.Windows.Forms.CheckBox checkBoxEnableWsLogs;
     private System.Windows.Forms.LinkLabel linkLabelLogDirectory;
-    private System.Windows.Forms.GroupBox groupBox_Recording;
+    private System.Windows.Forms.GroupBox groupBox_ConfigUIControl;
     private System.Windows.Forms.Button buttonStopConfigUI;
     private System.Windows.Forms.Button buttonStartConfigUI;
     private System.Windows.Forms.GroupBox groupBox_ServiceControls;
